@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace FeaturesBLL.Public
 {
@@ -84,9 +85,9 @@ namespace FeaturesBLL.Public
             now = now.AddDays(figure);
             arr1 = now.ToString().Split(' ');
             arr2 = arr1[0].Split('/');
-            // The six-digit text is passed to Convert.ToDateTime, so the result depends on how the
-            // current culture parses it.
-            DateTime time = Convert.ToDateTime(arr2[0].Substring(2, 2) + StrModify(arr2[1]) + StrModify(arr2[2]));
+            // The six-digit text is read back as yyMMdd with the year taken as 20yy, so the result
+            // is that day at midnight.
+            DateTime time = DateTime.ParseExact("20" + arr2[0].Substring(2, 2) + StrModify(arr2[1]) + StrModify(arr2[2]), "yyyyMMdd", CultureInfo.InvariantCulture);
             return time;
         }
 
