@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using FeaturesBLL.Tool;
 using Xunit;
 
+// ToDateTime's test changes the local time zone, so no test runs beside it.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace FeaturesBLL.Tests
 {
     /// <summary>
@@ -14,6 +17,19 @@ namespace FeaturesBLL.Tests
         public void ToDateTimeGivesLocalTimeOfTimestamp()
         {
             Assert.Equal(DateTimeOffset.FromUnixTimeSeconds(86400).LocalDateTime, Tools.ToDateTime(86400));
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            try
+            {
+                // 2024-07-01 00:00 UTC is 02:00 in Berlin's summer time, not 01:00 as in January 1970.
+                Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+                TimeZoneInfo.ClearCachedData();
+                Assert.Equal(new DateTime(2024, 7, 1, 2, 0, 0), Tools.ToDateTime(1719792000));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]
