@@ -88,6 +88,7 @@ namespace FeaturesBLL.Tests
             Assert.Equal("short", Tools.stringformat("short"));
             Assert.Equal("abcdefghijklmnopqr...", Tools.stringformat("abcdefghijklmnopqrstuvwxyz"));
             Assert.Equal("一二三四五六七八九...", Tools.stringformat("一二三四五六七八九十"));
+            Assert.Equal("一二三四五六七", Tools.stringformat("一二三四五六七"));
         }
 
         [Fact]

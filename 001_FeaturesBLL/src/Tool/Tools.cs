@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 
@@ -165,9 +166,9 @@ namespace FeaturesBLL.Tool
         {
             string tempStr = string.Empty;
             int tempCount = 0;
-            // This check counts bytes in the system default code page. The loop uses its own
-            // count: 2 for characters in the range tested below, 1 for all others.
-            if (Encoding.Default.GetByteCount(str) <= n)
+            // This check counts as the loop does: 2 for characters in the range tested below, 1 for
+            // all others.
+            if (str.Length + str.Count(c => (c >= 19968) && (c <= 40869)) <= n)
                 return str;
             else
             {
