@@ -22,7 +22,7 @@ namespace FeaturesBLL.Tool
             {
                 Directory.CreateDirectory(DirPath);
             }
-            string Path = "";
+            string fileName;
             StringBuilder BuilderPath = new StringBuilder();
             BuilderPath.Append(DateTime.Now.ToString("[yyyy-MM-dd HH:mm:ss]"));
             if (!string.IsNullOrEmpty(action))
@@ -33,21 +33,21 @@ namespace FeaturesBLL.Tool
             // Any value other than normal or warning goes to error.txt in red.
             if (type == LogType.normal)
             {
-                Path = "normal";
+                fileName = "normal";
                 // The console colour is not restored afterwards, so later console output keeps it.
                 ConsoleSetColor(BuilderPath.ToString(), ConsoleColor.White);
             }
             else if (type == LogType.warning)
             {
-                Path = "warning";
+                fileName = "warning";
                 ConsoleSetColor(BuilderPath.ToString(), ConsoleColor.Yellow);
             }
             else
             {
                 ConsoleSetColor(BuilderPath.ToString(), ConsoleColor.Red);
-                Path = "error";
+                fileName = "error";
             }
-            string pathString = DirPath + Path + ".txt";
+            string pathString = DirPath + fileName + ".txt";
             StreamWriter sw;
             // A new file is created and an existing one appended to, so a day's entries for one
             // level collect in one file.
