@@ -23,28 +23,28 @@ namespace FeaturesBLL.Tool
                 Directory.CreateDirectory(DirPath);
             }
             string fileName;
-            StringBuilder BuilderPath = new StringBuilder();
-            BuilderPath.Append(DateTime.Now.ToString("[yyyy-MM-dd HH:mm:ss]"));
+            StringBuilder logText = new StringBuilder();
+            logText.Append(DateTime.Now.ToString("[yyyy-MM-dd HH:mm:ss]"));
             if (!string.IsNullOrEmpty(action))
             {
-                BuilderPath.Append(" Action:" + action);
+                logText.Append(" Action:" + action);
             }
-            BuilderPath.Append(" Message:" + strMessage);
+            logText.Append(" Message:" + strMessage);
             // Any value other than normal or warning goes to error.txt in red.
             if (type == LogType.normal)
             {
                 fileName = "normal";
                 // The console colour is not restored afterwards, so later console output keeps it.
-                ConsoleSetColor(BuilderPath.ToString(), ConsoleColor.White);
+                ConsoleSetColor(logText.ToString(), ConsoleColor.White);
             }
             else if (type == LogType.warning)
             {
                 fileName = "warning";
-                ConsoleSetColor(BuilderPath.ToString(), ConsoleColor.Yellow);
+                ConsoleSetColor(logText.ToString(), ConsoleColor.Yellow);
             }
             else
             {
-                ConsoleSetColor(BuilderPath.ToString(), ConsoleColor.Red);
+                ConsoleSetColor(logText.ToString(), ConsoleColor.Red);
                 fileName = "error";
             }
             string pathString = DirPath + fileName + ".txt";
@@ -59,7 +59,7 @@ namespace FeaturesBLL.Tool
             {
                 sw = System.IO.File.AppendText(pathString);
             }
-            sw.WriteLine(BuilderPath.ToString());
+            sw.WriteLine(logText.ToString());
             sw.Close();
         }
 
@@ -91,13 +91,13 @@ namespace FeaturesBLL.Tool
             DateTime date = DateTime.Now;
             // All entries of one day share Logs\yyyy-MM-dd.Log.txt, with no per-day folder.
             string pathString = DirPath + date.ToString("yyyy-MM-dd") + ".Log.txt";
-            StringBuilder BuilderPath = new StringBuilder();
-            BuilderPath.Append("Time:    " + date.ToString() + "\r\n");
-            BuilderPath.Append("Action:  " + action + "\r\n");
-            BuilderPath.Append("Message: " + strMessage + "\r\n");
+            StringBuilder logText = new StringBuilder();
+            logText.Append("Time:    " + date.ToString() + "\r\n");
+            logText.Append("Action:  " + action + "\r\n");
+            logText.Append("Message: " + strMessage + "\r\n");
             // Each entry ends with a dashed line and a blank line, and WriteLine adds one more
             // line break.
-            BuilderPath.Append("-----------------------------------------------------------" + "\r\n" + "\r\n");
+            logText.Append("-----------------------------------------------------------" + "\r\n" + "\r\n");
             StreamWriter sw;
             if (!System.IO.File.Exists(pathString)) //如果不存在则创建文件
             {
@@ -107,7 +107,7 @@ namespace FeaturesBLL.Tool
             {
                 sw = System.IO.File.AppendText(pathString);
             }
-            sw.WriteLine(BuilderPath.ToString());
+            sw.WriteLine(logText.ToString());
             sw.Close();
         }
 
@@ -126,11 +126,11 @@ namespace FeaturesBLL.Tool
             // The file is chosen from the passed time, not today, so an entry can land in another
             // day's file.
             string pathString = DirPath + time.ToString("yyyy-MM-dd") + ".Log.txt";
-            StringBuilder BuilderPath = new StringBuilder();
-            BuilderPath.Append("Time:    " + time.ToString() + "\r\n");
-            BuilderPath.Append("Action:  " + action + "\r\n");
-            BuilderPath.Append("Message: " + strMessage + "\r\n");
-            BuilderPath.Append("-----------------------------------------------------------" + "\r\n" + "\r\n");
+            StringBuilder logText = new StringBuilder();
+            logText.Append("Time:    " + time.ToString() + "\r\n");
+            logText.Append("Action:  " + action + "\r\n");
+            logText.Append("Message: " + strMessage + "\r\n");
+            logText.Append("-----------------------------------------------------------" + "\r\n" + "\r\n");
             StreamWriter sw;
             if (!System.IO.File.Exists(pathString)) //如果不存在则创建文件
             {
@@ -140,7 +140,7 @@ namespace FeaturesBLL.Tool
             {
                 sw = System.IO.File.AppendText(pathString);
             }
-            sw.WriteLine(BuilderPath.ToString());
+            sw.WriteLine(logText.ToString());
             sw.Close();
         }
 
