@@ -154,7 +154,6 @@ namespace FeaturesBLL.Tool
         {
             FileStream fs = null;
 
-            string PATH = path;
             Encoding coding = Encoding.UTF8;
             byte[] bText = coding.GetBytes(text + "\r\n");
             try
@@ -162,7 +161,7 @@ namespace FeaturesBLL.Tool
                 // OpenWrite neither truncates an existing file nor fails on a missing one. Moving
                 // to the end makes this an append; without it, writing would overwrite the start
                 // of the file.
-                fs = System.IO.File.OpenWrite(PATH);
+                fs = System.IO.File.OpenWrite(path);
                 fs.Position = fs.Length;
                 fs.Write(bText, 0, bText.Length);
                 fs.Close();
