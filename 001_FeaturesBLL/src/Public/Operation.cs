@@ -43,11 +43,11 @@ namespace FeaturesBLL.Public
             string[] arr1;
             string[] arr2;
 
-            DateTime now = Convert.ToDateTime("20" + year + "-" + month + "-" + day + " 0:00:00");
-            now = now.AddDays(figure);
+            DateTime time = Convert.ToDateTime("20" + year + "-" + month + "-" + day + " 0:00:00");
+            time = time.AddDays(figure);
             // Splitting ToString() on ' ' then '/' expects the current culture to print the date
             // as year/month/day first; another culture shifts or breaks the parts.
-            arr1 = now.ToString().Split(' ');
+            arr1 = time.ToString().Split(' ');
             arr2 = arr1[0].Split('/');
             // Keeps the last two year digits and pads month and day, e.g. 2024/3/5 gives "240305".
             toDay = arr2[0].Substring(2, 2) + StrModify(arr2[1]) + StrModify(arr2[2]);
@@ -113,9 +113,9 @@ namespace FeaturesBLL.Public
             string month = date.Substring(2, 2);
             string day = date.Substring(4, 2);
 
-            DateTime now = Convert.ToDateTime("20" + year + "-" + month + "-" + day + " 0:00:00");
+            DateTime time = Convert.ToDateTime("20" + year + "-" + month + "-" + day + " 0:00:00");
             // Only year and month matter here; the day part just has to make a valid date.
-            int n = DateTime.DaysInMonth(now.Year, now.Month);
+            int n = DateTime.DaysInMonth(time.Year, time.Month);
             return n;
         }
 
@@ -131,10 +131,10 @@ namespace FeaturesBLL.Public
             string Year = Date.Substring(0, 2);
             string Month = Date.Substring(2, 2);
             string Day = Date.Substring(4, 2);
-            DateTime now = Convert.ToDateTime("20" + year + "-" + month + "-" + day + " 0:00:00");
-            DateTime time = Convert.ToDateTime("20" + Year + "-" + Month + "-" + Day + " 0:00:00");
+            DateTime time = Convert.ToDateTime("20" + year + "-" + month + "-" + day + " 0:00:00");
+            DateTime Time = Convert.ToDateTime("20" + Year + "-" + Month + "-" + Day + " 0:00:00");
             // Positive when date is later than Date, e.g. "240310" and "240301" give 9.
-            int Num = (now - time).Days;
+            int Num = (time - Time).Days;
             return Num;
         }
     }
