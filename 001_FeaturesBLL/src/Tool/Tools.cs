@@ -20,7 +20,7 @@ namespace FeaturesBLL.Tool
         public static DateTime ToDateTime(long TimeStamps)
         {
             // Unix timestamp is seconds past epoch
-            System.DateTime dtStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            DateTime dtStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             // Appending seven zeros turns seconds into ticks, so 86400 becomes 864000000000 ticks,
             // one day. Above about 922 billion seconds, long.Parse throws OverflowException.
             long lTime = long.Parse(TimeStamps + "0000000");
